@@ -1,0 +1,36 @@
+using System.Windows;
+
+namespace WTutor1D.PresentationLayer
+{
+    public class BinaryIntegerSlider : IntegerSlider
+    {
+        static BinaryIntegerSlider()
+        {
+            IntegerSlider.MinValueProperty.OverrideMetadata(
+                typeof(BinaryIntegerSlider),
+                new PropertyMetadata(1, OnBoundsChanged, OnMinValueCoerce)
+            );
+        }
+
+        protected override void Button_Click(object sender, RoutedEventArgs e)
+        {
+            Value /= 2;
+        }
+
+        protected override void Button_Click_1(object sender, RoutedEventArgs e)
+        {
+            Value *= 2;
+        }
+
+        private static object OnMinValueCoerce(DependencyObject d, object baseValue)
+        {
+            int value = (int)baseValue;
+            if (value < 1)
+            {
+                value = 1;
+            }
+
+            return value;
+        }
+    }
+}

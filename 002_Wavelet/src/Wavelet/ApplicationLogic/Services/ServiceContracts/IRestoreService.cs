@@ -1,0 +1,7 @@
+namespace WTutor1D.ApplicationLogic.Services.ServiceContracts
+{
+    public interface IRestoreService
+    {
+        void Restore();
+    }
+}

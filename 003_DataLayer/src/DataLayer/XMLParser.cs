@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
+using System.Xml.Schema;
+using System.IO;
+
+namespace WTutor1D.DataLayer {
+    public static class XMLParser {
+        public static waveletFamily ParseWaveletFamily(StreamReader familyReader, StreamReader schemaReader) {
+            ValidateXML(familyReader, schemaReader);
+
+            System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(waveletFamily));
+            familyReader.BaseStream.Position = 0;
+            return ser.Deserialize(familyReader) as waveletFamily;
+        }
+
+        public static List<Dictionary<string, string>> parseLanguages(string absLangFolder) {
+            string[] languageXmlFiles = Directory.GetFiles(absLangFolder, "*.xml");
+
+            List<Dictionary<string, string>> languageDictionaries = new List<Dictionary<string, string>>();
+
+            if (languageXmlFiles.Length == 0)
+                throw new ArgumentException("No language was found");
+
+            foreach (var languageFile in languageXmlFiles) {
+                XDocument xDoc = XDocument.Load(languageFile);
+
+                languageDictionaries.Add(xDoc.Root.Descendants().ToDictionary(p => p.Name.LocalName, p => p.Value));
+            }
+            return languageDictionaries;
+        }
+
+
+        public static void ValidateXML(StreamReader xmlFilePath, StreamReader xsdFilePath) {
+            xsdFilePath.BaseStream.Position = 0;
+            xmlFilePath.BaseStream.Position = 0;
+
+            XDocument xml = XDocument.Load(xmlFilePath);
+            XmlSchemaSet schemaSet = new XmlSchemaSet();
+            schemaSet.Add(null, XmlReader.Create(xsdFilePath));
+
+            xml.Validate(schemaSet, null);
+        }
+    }
+}
