@@ -23,10 +23,10 @@ namespace WTutor1D.DataLayer {
 
             string pathToXmlSchemaFile = Path.Combine(pathToFilterFolder, xmlSchemaFileName);
 
-            this.XMLWaveletFamilies = new List<waveletFamily>();
+            this.XMLWaveletFamilies = new List<XmlFamily>();
 
-            using (StreamReader schemaStreamReader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(Properties.Resources.filters_schema)))) {
-                using (StreamReader waveletFamilyStreamReader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(Properties.Resources.haar)))) {
+            using (StreamReader schemaStreamReader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(Properties.Resources.DefaultFilterSchema)))) {
+                using (StreamReader waveletFamilyStreamReader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(Properties.Resources.DefaultFilter)))) {
                     if (!Directory.Exists(pathToFilterFolder)) {
                         Trace.WriteLine(string.Format("Directory containing filters was not found: {0}. Default filter was used.", pathToFilterFolder));
                         XMLWaveletFamilies.Add(XMLParser.ParseWaveletFamily(waveletFamilyStreamReader, schemaStreamReader));
@@ -85,7 +85,7 @@ namespace WTutor1D.DataLayer {
                     }
                 }
             }
-            XMLWaveletFamilies = XMLWaveletFamilies.OrderBy(f => f.index).ToList<waveletFamily>();
+            XMLWaveletFamilies = XMLWaveletFamilies.OrderBy(f => f.Index).ToList<XmlFamily>();
         }
 
         public double[] OriginalSignal { get; set; }
@@ -95,9 +95,9 @@ namespace WTutor1D.DataLayer {
         public byte Level { get; set; }
         public byte CascAlgIterations { get; set; }
 
-        public List<waveletFamily> XMLWaveletFamilies { get; set; }
-        public waveletFamily CurrentFamily { get; set; }
-        public waveletFilter CurrentFilter { get; set; }
+        public List<XmlFamily> XMLWaveletFamilies { get; set; }
+        public XmlFamily CurrentFamily { get; set; }
+        public XmlFilter CurrentFilter { get; set; }
 
     }
 }

@@ -8,12 +8,12 @@ using System.IO;
 
 namespace WTutor1D.DataLayer {
     public static class XMLParser {
-        public static waveletFamily ParseWaveletFamily(StreamReader familyReader, StreamReader schemaReader) {
+        public static XmlFamily ParseWaveletFamily(StreamReader familyReader, StreamReader schemaReader) {
             ValidateXML(familyReader, schemaReader);
 
-            System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(waveletFamily));
+            System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(XmlFamily));
             familyReader.BaseStream.Position = 0;
-            return ser.Deserialize(familyReader) as waveletFamily;
+            return ser.Deserialize(familyReader) as XmlFamily;
         }
 
         public static List<Dictionary<string, string>> parseLanguages(string absLangFolder) {
