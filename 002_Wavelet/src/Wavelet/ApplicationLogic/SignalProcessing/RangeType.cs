@@ -1,4 +1,4 @@
 namespace  WTutor1D.ApplicationLogic.SignalProcessing 
 {
-    public enum RangeType { A, D }
+    public enum RangeType { Approx, Detail }
 }
