@@ -1,0 +1,25 @@
+using System.Linq;
+
+namespace WTutor1D.ApplicationLogic.Services.ServiceClasses
+{
+    internal class MirrorMode : ILengthenMode
+    {
+        private static MirrorMode _instance = new MirrorMode();
+
+        public static MirrorMode Create()
+        {
+            return _instance;
+        }
+
+        private MirrorMode() { }
+
+        public double[] ChangeSignal(int newLength, double[] oldSignal)
+        {
+            // x0..x(n-1), x(n-1)..x0, x0..x(n-1), ...
+            int n = oldSignal.Length;
+            return Enumerable.Range(0, newLength)
+                .Select(i => i % (2 * n) < n ? oldSignal[i % (2 * n)] : oldSignal[2 * n - 1 - i % (2 * n)])
+                .ToArray();
+        }
+    }
+}
