@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using WTutor1D.DataLayer;
 using WTutor1D.DataLayer.Accessors;
 using WTutor1D.DataLayer.Helpers;
@@ -26,7 +27,7 @@ namespace WTutor1D.Tests
         [Fact]
         public void ShippedFiltersLoadAndInvalidFilesAreSkipped()
         {
-            CopyShippedFilters();
+            CopyShipped("Filters");
             var haar = File.ReadAllText("Filters/Haar.xml");
             Write("Filters/Broken.xml", haar.Replace("synthesisHighPassFilter", "other"));
             Write("Filters/OtherNamespace.xml", haar.Replace("WTutor1D/filters", "WTutor1D/other"));
@@ -73,6 +74,21 @@ namespace WTutor1D.Tests
 
             Assert.Equal("v", JsonHelper.Deserialize<XmlSetting>(json).Value);
             Assert.Null(JsonHelper.Deserialize<XmlSetting>("{ \"Key\": "));
+        }
+
+        [Fact]
+        public void ShippedLanguagesHoldEveryKeyTheWindowsShow()
+        {
+            CopyShipped("Languages");
+            var windows = Directory.GetFiles(Path.Combine(System.AppContext.BaseDirectory, "Shipped", "Windows"), "*.xaml*", SearchOption.AllDirectories);
+            var keys = windows.SelectMany(path => Regex.Matches(File.ReadAllText(path), @"CurrentLanguage\??\[""?(\w+)"))
+                .Select(match => match.Groups[1].Value).Distinct().ToList();
+
+            var languages = new LanguageAccessor().GetUserLanguages();
+
+            Assert.Equal(new[] { "English", "Slovenčina" }, languages.Select(l => l.Header).OrderBy(h => h));
+            Assert.Contains("messageOpenFailed", keys);
+            Assert.All(languages, lang => Assert.Empty(keys.Except(lang.Translations.Select(t => t.Key))));
         }
 
         [Fact]

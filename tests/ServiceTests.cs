@@ -17,7 +17,7 @@ namespace WTutor1D.Tests
 
         private static void WriteFiles()
         {
-            CopyShippedFilters();
+            CopyShipped("Filters");
             WriteSignal("Signals/StartSignal", StartSignal);
             foreach (var (name, file) in new[] { ("English", "Languages/English.xml"), ("Slovak", "Languages/Slovak.xml") })
             {

@@ -38,12 +38,13 @@ namespace WTutor1D.Tests
             Write(path, string.Concat(signal.Select(d => d + Environment.NewLine)));
         }
 
-        protected static void CopyShippedFilters()
+        // Copies a folder that the program ships into the working directory.
+        protected static void CopyShipped(string folder)
         {
-            Directory.CreateDirectory("Filters");
-            foreach (var path in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Shipped", "Filters")))
+            Directory.CreateDirectory(folder);
+            foreach (var path in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Shipped", folder)))
             {
-                File.Copy(path, Path.Combine("Filters", Path.GetFileName(path)));
+                File.Copy(path, Path.Combine(folder, Path.GetFileName(path)));
             }
         }
     }

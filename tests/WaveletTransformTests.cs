@@ -12,7 +12,7 @@ namespace WTutor1D.Tests
     {
         private static List<WaveletFilter> ShippedFilters()
         {
-            CopyShippedFilters();
+            CopyShipped("Filters");
             return new FilterAccessor().GetUserFamilies().OrderBy(f => f.Index)
                 .SelectMany(f => RepositoryMapper.Map(f).WaveletFilters).ToList();
         }

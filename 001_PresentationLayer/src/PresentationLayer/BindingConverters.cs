@@ -89,7 +89,7 @@ namespace WTutor1D.PresentationLayer
             if (value is IEnumerable<StateSample>)
             {
                 return ((IEnumerable<StateSample>)value).
-                    Select(
+                    Select<StateSample, System.Windows.Media.Brush>(
                     sp => sp.Suppressed ? System.Windows.Media.Brushes.Red :
                     sp.RangeHeader.Type switch {
                         RangeType.Approx => System.Windows.Media.Brushes.Brown,

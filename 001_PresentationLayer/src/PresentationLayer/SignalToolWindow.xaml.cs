@@ -19,7 +19,7 @@ namespace WTutor1D.PresentationLayer
             "Snapping",
             typeof(SnapMode),
             typeof(SignalToolWindow),
-            new PropertyMetadata(SnapMode.NotSnap)
+            new PropertyMetadata(SnapMode.Nope)
             );
         public SnapMode Snapping
         {
@@ -31,7 +31,7 @@ namespace WTutor1D.PresentationLayer
             "SignalLengthen",
             typeof(LengthenType),
             typeof(SignalToolWindow),
-            new PropertyMetadata(LengthenType.Right)
+            new PropertyMetadata(LengthenType.Zeros)
         );
         public LengthenType SignalLengthen
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using wavelet;
 using System.Linq;
 using System.Collections.Generic;
 

@@ -58,33 +58,33 @@ namespace WTutor1D.ApplicationLogic
 
         public IEnumerable<WaveletFamily> GetAllWaveletFamilies()
         {
-            return dataStorage.XMLWaveletFamilies.Select(p => Mapper.Map(p));
+            return dataStorage.XMLWaveletFamilies.Select(p => RepositoryMapper.Map(p));
         }
 
         public WaveletFilter GetCurrentFilter()
         {
-            return Mapper.Map(dataStorage.CurrentFilter);
+            return RepositoryMapper.Map(dataStorage.CurrentFilter);
         }
 
         public WaveletFamily GetCurrentFamily()
         {
-            return Mapper.Map(dataStorage.CurrentFamily);
+            return RepositoryMapper.Map(dataStorage.CurrentFamily);
         }
 
         public void SetCurrentFilter(string filterName)
         {
             var currentFamily = dataStorage.CurrentFamily;
-            dataStorage.CurrentFilter = currentFamily.waveletFilter.Where(p => p.name == filterName).First();
+            dataStorage.CurrentFilter = currentFamily.Filters.Where(p => p.FilterName == filterName).First();
         }
 
         public void SetCurrentFamily(string familyName)
         {
-            dataStorage.CurrentFamily = dataStorage.XMLWaveletFamilies.Single(p => p.name == familyName);
+            dataStorage.CurrentFamily = dataStorage.XMLWaveletFamilies.Single(p => p.FamilyName == familyName);
         }
 
         public void SetFirstFilterInFamily()
         {
-            dataStorage.CurrentFilter = dataStorage.CurrentFamily.waveletFilter.First();
+            dataStorage.CurrentFilter = dataStorage.CurrentFamily.Filters.First();
         }
 
         public void SetFirstFamily()

@@ -1,0 +1,8 @@
+namespace WTutor1D.PresentationLayer.GraphLib.Common
+{
+    public enum Placement
+    {
+        Left,
+        Bottom
+    }
+}
