@@ -18,7 +18,8 @@ namespace WTutor1D.ApplicationLogic.Services.ServiceClasses
             // x0..x(n-1), x(n-1)..x0, x0..x(n-1), ...
             int n = oldSignal.Length;
             return Enumerable.Range(0, newLength)
-                .Select(i => i % (2 * n) < n ? oldSignal[i % (2 * n)] : oldSignal[2 * n - 1 - i % (2 * n)])
+                .Select(i => i % (2 * n))
+                .Select(j => j < n ? oldSignal[j] : oldSignal[2 * n - 1 - j])
                 .ToArray();
         }
     }
