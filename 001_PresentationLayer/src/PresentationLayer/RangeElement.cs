@@ -129,6 +129,11 @@ namespace WTutor1D.PresentationLayer
 
         protected override void ViewportChanged(object sender, EventArgs e)
         {
+            if (this.Signal == null)
+            {
+                UpdateUIRepresentation2();
+                return;
+            }
             UpdateUIRepresentation();
         }
 
