@@ -92,12 +92,35 @@ namespace WTutor1D.Tests
         }
 
         [Fact]
-        public void DataStorageWithoutFiltersFolderHoldsDefaultHaar()
+        public void DataStorageHoldsDefaultHaarOrTheFamiliesItsFolderHolds()
         {
             var family = new DataStorage().XMLWaveletFamilies.Single();
 
             Assert.Equal("Haar", family.FamilyName);
             Assert.Equal("haar", family.Filters.Single().FilterName);
+
+            // Files that are no xml, or do not deserialize, are skipped.
+            var shipped = Path.Combine(System.AppContext.BaseDirectory, "Shipped");
+            var folder = Directory.CreateDirectory(Path.Combine(System.AppContext.BaseDirectory, "filters")).FullName;
+            try
+            {
+                foreach (var path in Directory.GetFiles(Path.Combine(shipped, "Filters")))
+                {
+                    File.Copy(path, Path.Combine(folder, Path.GetFileName(path)));
+                }
+                File.WriteAllText(Path.Combine(folder, "NoXml.xml"), "no xml");
+                File.WriteAllText(Path.Combine(folder, "OtherNamespace.xml"),
+                    File.ReadAllText(Path.Combine(folder, "Haar.xml")).Replace("WTutor1D/filters", "WTutor1D/other"));
+
+                // The default schema, then the folder's own.
+                Assert.Equal(new[] { "Haar", "Daubechies" }, new DataStorage().XMLWaveletFamilies.Select(f => f.FamilyName));
+                File.Copy(Path.Combine(shipped, "filters_schema.xsd"), Path.Combine(folder, "filters_schema.xsd"));
+                Assert.Equal(new[] { "Haar", "Daubechies" }, new DataStorage().XMLWaveletFamilies.Select(f => f.FamilyName));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

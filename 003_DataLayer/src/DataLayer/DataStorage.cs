@@ -48,12 +48,15 @@ namespace WTutor1D.DataLayer {
                         Trace.WriteLine(string.Format("Xml schema file {0} was not found. Default xml schema was used.", pathToXmlSchemaFile));
 
                         foreach (string fileName in fileEntries) {
-                            using (StreamReader streamReader = new StreamReader(new FileStream(fileName, FileMode.Open))) {
+                            using (StreamReader streamReader = new StreamReader(new FileStream(fileName, FileMode.Open, FileAccess.Read))) {
                                 try {
                                     XMLWaveletFamilies.Add(XMLParser.ParseWaveletFamily(streamReader, schemaStreamReader));
                                 }
                                 catch (XmlSchemaValidationException) {
                                     Trace.WriteLine(string.Format("Filter file: {0} failed validation against default xml xchema.", fileName));
+                                }
+                                catch (Exception e) when (e is XmlException || e is InvalidOperationException) {
+                                    Trace.WriteLine(string.Format("Filter file: {0} could not be read: {1}", fileName, e.Message));
                                 }
                             }
                         }
@@ -63,14 +66,17 @@ namespace WTutor1D.DataLayer {
                         }
                     }
                     else {
-                        using (StreamReader xmlSchemaStreamReader = new StreamReader(new FileStream(pathToXmlSchemaFile, FileMode.Open))) {
+                        using (StreamReader xmlSchemaStreamReader = new StreamReader(new FileStream(pathToXmlSchemaFile, FileMode.Open, FileAccess.Read))) {
                             foreach (string fileName in fileEntries) {
-                                using (StreamReader streamReader = new StreamReader(new FileStream(fileName, FileMode.Open))) {
+                                using (StreamReader streamReader = new StreamReader(new FileStream(fileName, FileMode.Open, FileAccess.Read))) {
                                     try {
                                         XMLWaveletFamilies.Add(XMLParser.ParseWaveletFamily(streamReader, xmlSchemaStreamReader));
                                     }
                                     catch (XmlSchemaValidationException) {
                                         Trace.WriteLine(string.Format("Filter file: {0} failed validation against xml xchema: {1}", fileName, pathToXmlSchemaFile));
+                                    }
+                                    catch (Exception e) when (e is XmlException || e is InvalidOperationException) {
+                                        Trace.WriteLine(string.Format("Filter file: {0} could not be read: {1}", fileName, e.Message));
                                     }
                                 }
                             }
