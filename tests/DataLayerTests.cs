@@ -100,21 +100,17 @@ namespace WTutor1D.Tests
             Assert.Equal("haar", family.Filters.Single().FilterName);
 
             // Files that are no xml, or do not deserialize, are skipped.
-            var shipped = Path.Combine(System.AppContext.BaseDirectory, "Shipped");
-            var folder = Directory.CreateDirectory(Path.Combine(System.AppContext.BaseDirectory, "filters")).FullName;
+            var folder = Path.Combine(System.AppContext.BaseDirectory, "filters");
             try
             {
-                foreach (var path in Directory.GetFiles(Path.Combine(shipped, "Filters")))
-                {
-                    File.Copy(path, Path.Combine(folder, Path.GetFileName(path)));
-                }
+                CopyShipped("Filters", folder);
                 File.WriteAllText(Path.Combine(folder, "NoXml.xml"), "no xml");
                 File.WriteAllText(Path.Combine(folder, "OtherNamespace.xml"),
                     File.ReadAllText(Path.Combine(folder, "Haar.xml")).Replace("WTutor1D/filters", "WTutor1D/other"));
 
                 // The default schema, then the folder's own.
                 Assert.Equal(new[] { "Haar", "Daubechies" }, new DataStorage().XMLWaveletFamilies.Select(f => f.FamilyName));
-                File.Copy(Path.Combine(shipped, "filters_schema.xsd"), Path.Combine(folder, "filters_schema.xsd"));
+                File.Copy(Path.Combine(System.AppContext.BaseDirectory, "Shipped", "filters_schema.xsd"), Path.Combine(folder, "filters_schema.xsd"));
                 Assert.Equal(new[] { "Haar", "Daubechies" }, new DataStorage().XMLWaveletFamilies.Select(f => f.FamilyName));
             }
             finally

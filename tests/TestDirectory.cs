@@ -38,13 +38,14 @@ namespace WTutor1D.Tests
             Write(path, string.Concat(signal.Select(d => d + Environment.NewLine)));
         }
 
-        // Copies a folder that the program ships into the working directory.
-        protected static void CopyShipped(string folder)
+        // Copies a folder that the program ships into the working directory, or into the target folder.
+        protected static void CopyShipped(string folder, string target = null)
         {
-            Directory.CreateDirectory(folder);
+            target = target ?? folder;
+            Directory.CreateDirectory(target);
             foreach (var path in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Shipped", folder)))
             {
-                File.Copy(path, Path.Combine(folder, Path.GetFileName(path)));
+                File.Copy(path, Path.Combine(target, Path.GetFileName(path)));
             }
         }
     }
