@@ -33,13 +33,13 @@ namespace WTutor1D.DataLayer {
         }
 
 
-        public static void ValidateXML(StreamReader xmlFilePath, StreamReader xsdFilePath) {
-            xsdFilePath.BaseStream.Position = 0;
-            xmlFilePath.BaseStream.Position = 0;
+        public static void ValidateXML(StreamReader xmlReader, StreamReader xsdReader) {
+            xsdReader.BaseStream.Position = 0;
+            xmlReader.BaseStream.Position = 0;
 
-            XDocument xml = XDocument.Load(xmlFilePath);
+            XDocument xml = XDocument.Load(xmlReader);
             XmlSchemaSet schemaSet = new XmlSchemaSet();
-            schemaSet.Add(null, XmlReader.Create(xsdFilePath));
+            schemaSet.Add(null, XmlReader.Create(xsdReader));
 
             xml.Validate(schemaSet, null);
         }

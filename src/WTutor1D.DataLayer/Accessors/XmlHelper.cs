@@ -18,15 +18,15 @@ namespace WTutor1D.DataLayer.Accessors
         /// <param name="xsdFileContent">XSD file content.</param>
         private static void ValidateXML(string xmlFileContent, string xsdFileContent)
         {
-            using (var stringReader1 = new StringReader(xsdFileContent))
-            using (var stringReader2 = new StringReader(xmlFileContent))
+            using (var xsdReader = new StringReader(xsdFileContent))
+            using (var xmlReader = new StringReader(xmlFileContent))
             {
-                XmlSchema schema = XmlSchema.Read(stringReader1, null);
+                XmlSchema schema = XmlSchema.Read(xsdReader, null);
 
                 var xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
                 xmlDoc.Schemas.Add(schema);
-                xmlDoc.Load(stringReader2);
+                xmlDoc.Load(xmlReader);
 
                 if (schema.TargetNamespace == xmlDoc.DocumentElement.NamespaceURI)
                 {

@@ -79,7 +79,7 @@ namespace WTutor1D.ApplicationLogic
            return  (
                 Converter.ConvertToPoints(wt.Filter.DecLowPassCoeffs, 1),
                 Converter.ConvertToPoints(wt.Filter.RecLowPassCoeffs, 1),
-                Converter.ConvertToPoints(wt.Filter.DecHignPassCoeffs, 1),
+                Converter.ConvertToPoints(wt.Filter.DecHighPassCoeffs, 1),
                 Converter.ConvertToPoints(wt.Filter.RecHighPassCoeffs, 1)
                 );
         }
@@ -96,9 +96,9 @@ namespace WTutor1D.ApplicationLogic
 
         public void UpdateOriginalSignal(Point point)
         {
-            var orignSignal = db.GetOriginalSignal();
-            orignSignal[(int)point.X] = point.Y;
-            UpdateOriginalSignal(orignSignal);
+            var origSignal = db.GetOriginalSignal();
+            origSignal[(int)point.X] = point.Y;
+            UpdateOriginalSignal(origSignal);
         }
 
         public void UpdateOriginalSignal(double[] signal)

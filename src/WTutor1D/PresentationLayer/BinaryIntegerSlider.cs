@@ -12,12 +12,12 @@ namespace WTutor1D.PresentationLayer
             );
         }
 
-        protected override void Button_Click(object sender, RoutedEventArgs e)
+        protected override void DecreaseButton_Click(object sender, RoutedEventArgs e)
         {
             Value /= 2;
         }
 
-        protected override void Button_Click_1(object sender, RoutedEventArgs e)
+        protected override void IncreaseButton_Click(object sender, RoutedEventArgs e)
         {
             Value *= 2;
         }

@@ -17,9 +17,9 @@ namespace WTutor1D.PresentationLayer
             plotter.Children.RemoveAll(typeof(LineGraph));
             IEnumerable<double> xs = points.Select(p => p.X);
             IEnumerable<double> ys = points.Select(p => p.Y);
-            var ds = xs.AsXDataSource();
-            var ds2 = ys.AsYDataSource();
-            var compositeDS = ds.Join(ds2);
+            var xDataSource = xs.AsXDataSource();
+            var yDataSource = ys.AsYDataSource();
+            var compositeDS = xDataSource.Join(yDataSource);
             plotter.AddLineGraph(compositeDS, Colors.Blue, 2);
             plotter.LegendVisible = false;
             plotter.FitToView();

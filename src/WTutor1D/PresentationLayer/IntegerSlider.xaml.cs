@@ -67,12 +67,12 @@ namespace WTutor1D.PresentationLayer
             ((IntegerSlider)d).ValueChanged?.Invoke(d, EventArgs.Empty);
         }
 
-        protected virtual void Button_Click(object sender, RoutedEventArgs e)
+        protected virtual void DecreaseButton_Click(object sender, RoutedEventArgs e)
         {
             Value--;
         }
 
-        protected virtual void Button_Click_1(object sender, RoutedEventArgs e)
+        protected virtual void IncreaseButton_Click(object sender, RoutedEventArgs e)
         {
             Value++;
         }

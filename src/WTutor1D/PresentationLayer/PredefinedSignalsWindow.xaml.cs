@@ -22,12 +22,12 @@ namespace WTutor1D.PresentationLayer
                 GroupBy(t => t.Item1, t=> t.Item2.Select((y, x) => new Point(x, y)).ToList());
         }
 
-        private void testplotter_PreviewMouseUp(object sender, MouseButtonEventArgs e)
+        private void signalPlotter_PreviewMouseUp(object sender, MouseButtonEventArgs e)
         {
-            Plotter test = (Plotter)sender;
-            PointGraph signal = (PointGraph)test.Children.Single(ch => ch is PointGraph);
+            Plotter plotter = (Plotter)sender;
+            PointGraph signal = (PointGraph)plotter.Children.Single(ch => ch is PointGraph);
             this.DialogResult = true;
-            var data = test.Children.OfType<PointGraph>().First().DataSource;
+            var data = plotter.Children.OfType<PointGraph>().First().DataSource;
             ((ISignalService<double>)ParentWindow.manager.OrigSignalService).SetSignal(data.Select(point => point.Y));
         }
     }

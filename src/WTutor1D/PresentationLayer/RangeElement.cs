@@ -27,7 +27,7 @@ namespace WTutor1D.PresentationLayer
 
         private static void OnRangesChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((RangeElement)d).UpdateUIRepresentation2();
+            ((RangeElement)d).UpdateRangesRepresentation();
         }
 
         public static readonly DependencyProperty SignalProperty = DependencyProperty.Register(
@@ -48,7 +48,7 @@ namespace WTutor1D.PresentationLayer
             ((RangeElement)d).UpdateUIRepresentation();
         }
 
-        public void UpdateUIRepresentation2()
+        public void UpdateRangesRepresentation()
         {
             _drawingCanvas.Children.Clear();
             if (this.Ranges == null)
@@ -98,17 +98,17 @@ namespace WTutor1D.PresentationLayer
             double x1 = x;
             DrawVerticalLine(x);
 
-            foreach (var point in Signal.ChunkBy(sp => sp.RangeHeader, RangeEqualityComparer.Instance))
+            foreach (var range in Signal.ChunkBy(sp => sp.RangeHeader, RangeEqualityComparer.Instance))
             {
                 x1 = x;
-                x += point.Count();
+                x += range.Count();
                 DrawVerticalLine(x);
 
                 Border label = (Border)dict["labelElement"];
-                label.DataContext = point.Key;
+                label.DataContext = range.Key;
 
-                Point point1 = Mediator.Viewport.DataToScreen(new Point(x1, 0));
-                Canvas.SetLeft(label, point1.X);
+                Point point = Mediator.Viewport.DataToScreen(new Point(x1, 0));
+                Canvas.SetLeft(label, point.X);
                 label.Width = Mediator.Viewport.DataToScreen(new Size(x - x1, 0)).Width;
 
                 _drawingCanvas.Children.Add(label);
@@ -131,7 +131,7 @@ namespace WTutor1D.PresentationLayer
         {
             if (this.Signal == null)
             {
-                UpdateUIRepresentation2();
+                UpdateRangesRepresentation();
                 return;
             }
             UpdateUIRepresentation();

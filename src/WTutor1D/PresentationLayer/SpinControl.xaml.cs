@@ -72,12 +72,12 @@ namespace WTutor1D.PresentationLayer
             }
         }
 
-        private void RepeatButton_Click(object sender, RoutedEventArgs e)
+        private void IncreaseButton_Click(object sender, RoutedEventArgs e)
         {
             Value += 0.1;
         }
 
-        private void RepeatButton_Click_1(object sender, RoutedEventArgs e)
+        private void DecreaseButton_Click(object sender, RoutedEventArgs e)
         {
             Value -= 0.1;
         }

@@ -86,12 +86,12 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
             _drawingCanvas.Children.Clear();
             _drawnEllipses.Clear();
             var geomerties = new GeometryGroup();
-            var ssize1 = new Size(0.7, 0);
-            var ssize2 = Mediator.Viewport.DataToScreen(ssize1);
+            var dataSize = new Size(0.7, 0);
+            var screenSize = Mediator.Viewport.DataToScreen(dataSize);
             var maxSize = new Size(8, 8); var minSize = new Size(0, 0);
             var size = new Size(
-                    Helper.Clamp(ssize2.Width, minSize.Width, maxSize.Width),
-                    Helper.Clamp(ssize2.Height, minSize.Height, maxSize.Height)
+                    Helper.Clamp(screenSize.Width, minSize.Width, maxSize.Width),
+                    Helper.Clamp(screenSize.Height, minSize.Height, maxSize.Height)
                 );
             if (DataSource == null) { return; }
             int i = 0;
@@ -205,8 +205,8 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
             if (dragStart.HasValue && args.LeftButton == MouseButtonState.Pressed)
             {
                 var ellipse = (Shape)sender;
-                Point toplpositione = args.GetPosition(this);
-                Point topLeftEllipse = new Point(Canvas.GetLeft(ellipse), toplpositione.Y - dragStart.Value.Y);
+                Point mousePosition = args.GetPosition(this);
+                Point topLeftEllipse = new Point(Canvas.GetLeft(ellipse), mousePosition.Y - dragStart.Value.Y);
                 var centerOfEll = ellipse.ConvertTopLeftToCenter(topLeftEllipse);
                 centerOfEll = ApplySnapToGrid(centerOfEll);
                 if (centerOfEll.Y < 0 + (ellipse.ActualHeight / 2))
