@@ -15,10 +15,7 @@ namespace WTutor1D.DataLayer.Accessors
         public XmlSettings GetSettings()
         {
             var content = FileHelper.ReadAllText(InitialValues.SettingsPath);
-            var xsdFileContent = InitialValues.SettingsSchemaContent;
-
-            var settingsXml = XmlHelper.Deserialize<XmlSettings>(content, xsdFileContent);
-            return settingsXml;
+            return XmlHelper.Deserialize<XmlSettings>(content, InitialValues.SettingsSchemaContent);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using Microsoft.Win32;
 using System.Linq;
 using System.Windows;
-using WTutor1D.ApplicationLogic.Services.ServiceContracts;
 using WTutor1D.PresentationLayer.GraphLib.Charts;
 using System.Windows.Input;
 using WTutor1D.PresentationLayer.GraphLib.Common;
@@ -25,10 +24,9 @@ namespace WTutor1D.PresentationLayer
         private void signalPlotter_PreviewMouseUp(object sender, MouseButtonEventArgs e)
         {
             Plotter plotter = (Plotter)sender;
-            PointGraph signal = (PointGraph)plotter.Children.Single(ch => ch is PointGraph);
             this.DialogResult = true;
             var data = plotter.Children.OfType<PointGraph>().First().DataSource;
-            ((ISignalService<double>)ParentWindow.manager.OrigSignalService).SetSignal(data.Select(point => point.Y));
+            ParentWindow.manager.OrigSignalService.SetSignal(data.Select(point => point.Y));
         }
     }
 }

@@ -85,7 +85,6 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
 
             _drawingCanvas.Children.Clear();
             _drawnEllipses.Clear();
-            var geomerties = new GeometryGroup();
             var dataSize = new Size(0.7, 0);
             var screenSize = Mediator.Viewport.DataToScreen(dataSize);
             var maxSize = new Size(8, 8); var minSize = new Size(0, 0);
