@@ -59,13 +59,13 @@ namespace WTutor1D.ApplicationLogic
             var (decScalFunc, recScalFunc, decWaveFunc, recWaveFunc) = (wt.DecScalFunction, wt.RecScalFunction, wt.DecWaveFunction, wt.RecWaveFunction);
 
             int samplesPerInterval = (int)Math.Pow(2, db.GetCascAlgIterations());
-            double interval_size = (1) / (double)(samplesPerInterval);
+            double intervalSize = (1) / (double)(samplesPerInterval);
 
             return (
-                 Converter.ConvertToPoints(decScalFunc, interval_size),
-                 Converter.ConvertToPoints(recScalFunc, interval_size),
-                 Converter.ConvertToPoints(decWaveFunc, interval_size),
-                 Converter.ConvertToPoints(recWaveFunc, interval_size)
+                 Converter.ConvertToPoints(decScalFunc, intervalSize),
+                 Converter.ConvertToPoints(recScalFunc, intervalSize),
+                 Converter.ConvertToPoints(decWaveFunc, intervalSize),
+                 Converter.ConvertToPoints(recWaveFunc, intervalSize)
                    );
         }
 

@@ -44,7 +44,7 @@ namespace WTutor1D.PresentationLayer
             set { SetValue(FamiliesWithFiltersProperty, value); }
         }
 
-        // Выбранный вейвлет
+        // The selected wavelet
         public static readonly DependencyProperty FilterProperty = DependencyProperty.Register(
             "Filter",
             typeof(WaveletFilter),

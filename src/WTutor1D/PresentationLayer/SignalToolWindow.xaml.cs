@@ -39,7 +39,7 @@ namespace WTutor1D.PresentationLayer
             set { SetValue(SignalLengthenProperty, value); }
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void OkButton_Click(object sender, RoutedEventArgs e)
         {
             this.DialogResult = true;
         }
