@@ -6,7 +6,7 @@ using System.Windows.Input;
 namespace WTutor1D.PresentationLayer
 {
     /// <summary>
-    /// Логика взаимодействия для SpinControl.xaml
+    /// Interaction logic for SpinControl.xaml
     /// </summary>
     public partial class SpinControl : UserControl
     {

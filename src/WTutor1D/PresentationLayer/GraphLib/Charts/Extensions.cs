@@ -6,7 +6,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
 {
     public static class Extension
     {
-        // Нахождение центра элемента
+        // Finds the center of the element
         public static Point GetScreenCenterPosition(this FrameworkElement element)
         {
             var size = new Size(element.ActualWidth, element.ActualHeight);
@@ -16,7 +16,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
                     );
         }
 
-        // Инициализация центра элемента
+        // Sets the center of the element
         public static void SetScreenCenterPosition(this FrameworkElement element, Point center)
         {
             var size = new Size(element.ActualWidth, element.ActualHeight);

@@ -31,22 +31,22 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
         {
             Graph gr = (Graph)d;
             gr.UpdateUIRepresentation();
-            // Вызыввает, когда графики будут перемещаться и тогда автомасштабирование будет совершать масштабирование
+            // Raised so that autoscaling rescales the view when the graphs move
             gr.OnContentBoundsChanged();
         }
 
-        // Перерассчитывает данные с учетом транспорта
-        //абстратный. должен иметь в классах потомках
+        // Recomputes the data for the viewport
+        // Abstract: the derived classes implement it
         protected abstract void UpdateUIRepresentation();
 
         protected override void ViewportChanged(object sender, EventArgs e)
         {
             UpdateUIRepresentation();
         }
-        // Автомасштабирование
+        // Autoscaling
         public override Rect GetContentBounds()
         {
-            // На выходе создает вьюпорт и применяет автомаштабирование к UI
+            // The viewport is made from the result and applies autoscaling to the UI
             return Rect.Union(BoundsHelper.GetViewportBounds(DataSource), base.GetContentBounds());
         }
     }

@@ -15,7 +15,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
     {
         public PointGraph()
         {
-            // Точки не двигаются туда-сюда
+            // So that the points do not jitter back and forth
             UseLayoutRounding = false;
             SnapsToDevicePixels = false;
         }

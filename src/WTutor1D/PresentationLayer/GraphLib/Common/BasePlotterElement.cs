@@ -25,7 +25,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Common
         }
         protected readonly Grid _elementPanel = new Grid();
         protected readonly Canvas _drawingCanvas = new Canvas();
-        // событие вьюпорта вызовет метод viewportchanged
+        // The viewport's event calls ViewportChanged
         protected virtual void ViewportChanged(object sender, EventArgs e)
         {
 

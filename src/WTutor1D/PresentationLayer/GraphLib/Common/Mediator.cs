@@ -16,7 +16,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Common
         private List<CentralElement> _viewportElements = new List<CentralElement>();
         public Mediator(Plotter parentPlotter)
         {
-            // наша задача: простыечить обращеиня из графиков к илементам plotter. в внутреннем состоянии храним ссылку на плоттер
+            // Its task: to simplify the graphs' access to the plotter's elements. It keeps a reference to the plotter.
             _plotter = parentPlotter;
         }
         public void RegisterElement(SideElement element)
@@ -44,11 +44,11 @@ namespace WTutor1D.PresentationLayer.GraphLib.Common
             _viewport = element;
             _viewport.PropertyChanged += (d, e) =>
               {
-                  // своя собственная реализация сырых событий
+                  // Its own forwarding of the raw events
                   ViewportChanged?.Invoke(this, EventArgs.Empty);
               };
         }
-        // событие всем элементам подуиисаться на вьюпорт - есть ли изменения или нет
+        // The event to which all elements subscribe to follow the viewport's changes
         public event EventHandler ViewportChanged;
         public event EventHandler ContentBoundsChanged;
         public void RegisterElement(AxisGrid element)

@@ -40,7 +40,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Common
             Template = (ControlTemplate)dictionary["defaultPlotterTemplate"];
             ApplyTemplate();
 
-            // подукця на илемнти коллекции
+            // Subscription to the collection's elements
             children.CollectionChanged += Children_CollectionChanged;
         }
         private void Children_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -58,7 +58,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Common
             AddToTemplateElement("PART_LeftPanel", element);
         }
 
-        // сококращение относительно обращения
+        // A shortcut for access
         public void AddToBottom(UIElement element)
         {
             AddToTemplateElement("PART_BottomPanel", element);

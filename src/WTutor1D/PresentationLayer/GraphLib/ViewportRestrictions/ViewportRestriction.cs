@@ -25,7 +25,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.ViewportRestrictions
             }
         }
 
-        // Размер вьюпорта
+        // Viewport size
         public static readonly DependencyProperty MinimalSizeProperty = DependencyProperty.Register
         (
             "MinimalSize",
