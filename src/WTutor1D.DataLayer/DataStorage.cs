@@ -53,7 +53,7 @@ namespace WTutor1D.DataLayer {
                                     XMLWaveletFamilies.Add(XMLParser.ParseWaveletFamily(streamReader, schemaStreamReader));
                                 }
                                 catch (XmlSchemaValidationException) {
-                                    Trace.WriteLine(string.Format("Filter file: {0} failed validation against default xml xchema.", fileName));
+                                    Trace.WriteLine(string.Format("Filter file: {0} failed validation against default xml schema.", fileName));
                                 }
                                 catch (Exception e) when (e is XmlException || e is InvalidOperationException) {
                                     Trace.WriteLine(string.Format("Filter file: {0} could not be read: {1}", fileName, e.Message));
@@ -73,7 +73,7 @@ namespace WTutor1D.DataLayer {
                                         XMLWaveletFamilies.Add(XMLParser.ParseWaveletFamily(streamReader, xmlSchemaStreamReader));
                                     }
                                     catch (XmlSchemaValidationException) {
-                                        Trace.WriteLine(string.Format("Filter file: {0} failed validation against xml xchema: {1}", fileName, pathToXmlSchemaFile));
+                                        Trace.WriteLine(string.Format("Filter file: {0} failed validation against xml schema: {1}", fileName, pathToXmlSchemaFile));
                                     }
                                     catch (Exception e) when (e is XmlException || e is InvalidOperationException) {
                                         Trace.WriteLine(string.Format("Filter file: {0} could not be read: {1}", fileName, e.Message));

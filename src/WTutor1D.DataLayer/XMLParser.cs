@@ -16,7 +16,7 @@ namespace WTutor1D.DataLayer {
             return ser.Deserialize(familyReader) as XmlFamily;
         }
 
-        public static List<Dictionary<string, string>> parseLanguages(string absLangFolder) {
+        public static List<Dictionary<string, string>> ParseLanguages(string absLangFolder) {
             string[] languageXmlFiles = Directory.GetFiles(absLangFolder, "*.xml");
 
             List<Dictionary<string, string>> languageDictionaries = new List<Dictionary<string, string>>();

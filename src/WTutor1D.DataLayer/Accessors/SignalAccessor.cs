@@ -46,7 +46,7 @@ namespace WTutor1D.DataLayer.Accessors
                 {
                     var match = Regex.Matches(
                         Path.GetFileNameWithoutExtension(path),
-                        "^(?<nazov>([\\S-[_]]+_)+)(?<dlzka>\\d+)$");
+                        "^(?<name>([\\S-[_]]+_)+)(?<length>\\d+)$");
                     if (match.Count == 0)
                     {
                         continue;
@@ -59,7 +59,7 @@ namespace WTutor1D.DataLayer.Accessors
                     }
 
                     int signalLength;
-                    if (!int.TryParse(match[0].Groups["dlzka"].Value, out signalLength))
+                    if (!int.TryParse(match[0].Groups["length"].Value, out signalLength))
                     {
                         continue;
                     }
@@ -69,7 +69,7 @@ namespace WTutor1D.DataLayer.Accessors
                         continue;
                     }
 
-                    var name = match[0].Groups["nazov"].Value.Replace('_', ' ').Trim();
+                    var name = match[0].Groups["name"].Value.Replace('_', ' ').Trim();
                     signals.Add(Tuple.Create(name, signal));
                 }
                 catch (ArgumentException)

@@ -124,7 +124,7 @@ namespace WTutor1D.ApplicationLogic
 
         public List<Dictionary<string, string>> GetLanguages(string langFolder)
         {
-            return XMLParser.parseLanguages(langFolder);
+            return XMLParser.ParseLanguages(langFolder);
         }
     }
 }

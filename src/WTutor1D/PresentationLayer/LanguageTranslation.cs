@@ -107,11 +107,11 @@ namespace WTutor1D.PresentationLayer
             else if (type == typeof(About))
             {
                 var temp = item as About;
-                var navod = lang["AboutWindow"].Split('*');
+                var aboutParts = lang["AboutWindow"].Split('*');
                 temp.AdditionalNotes = "Copyright © Jane Doe";
-                temp.Copyright = navod[0];
-                temp.Version = navod[1] + ": 1.0.0";
-                temp.Description = navod[2] + Environment.NewLine + navod[3] + Environment.NewLine
+                temp.Copyright = aboutParts[0];
+                temp.Version = aboutParts[1] + ": 1.0.0";
+                temp.Description = aboutParts[2] + Environment.NewLine + aboutParts[3] + Environment.NewLine
                     + "Dynamic Data Display: http://dynamicdatadisplay.codeplex.com/" + Environment.NewLine
                     + "WPF About Box: http://aboutbox.codeplex.com/";
             }
