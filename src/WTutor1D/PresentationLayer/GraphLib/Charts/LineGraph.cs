@@ -34,7 +34,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
 
         public override Rect GetContentBounds()
         {
-            // Condition 2: lines join points within one graph
+            // Lines join points within one graph
             return Rect.Inflate(base.GetContentBounds(), 20, 0);
         }
     }
