@@ -59,7 +59,7 @@ namespace WTutor1D.ApplicationLogic
             var (decScalFunc, recScalFunc, decWaveFunc, recWaveFunc) = (wt.DecScalFunction, wt.RecScalFunction, wt.DecWaveFunction, wt.RecWaveFunction);
 
             int samplesPerInterval = (int)Math.Pow(2, db.GetCascAlgIterations());
-            double intervalSize = (1) / (double)(samplesPerInterval);
+            double intervalSize = 1.0 / samplesPerInterval;
 
             return (
                  Converter.ConvertToPoints(decScalFunc, intervalSize),
