@@ -103,9 +103,9 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
                 {
                     ellipse.Fill = MarkerBrush ?? _defaultBrush;
                 }
-                ellipse.PreviewMouseDown += mouseDown;
-                ellipse.PreviewMouseMove += mouseMove;
-                ellipse.PreviewMouseUp += mouseUp;
+                ellipse.PreviewMouseDown += Ellipse_PreviewMouseDown;
+                ellipse.PreviewMouseMove += Ellipse_PreviewMouseMove;
+                ellipse.PreviewMouseUp += Ellipse_PreviewMouseUp;
                 ellipse.IsMouseDirectlyOverChanged += Ellipse_IsMouseDirectlyOverChanged;
                 Canvas.SetTop(ellipse, scrPos.Y - (ellipse.Height / 2));
                 Canvas.SetLeft(ellipse, scrPos.X - (ellipse.Width / 2));
@@ -133,7 +133,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
         Point? dragStart = null;
 
 
-        private void mouseDown(object sender, MouseButtonEventArgs args)
+        private void Ellipse_PreviewMouseDown(object sender, MouseButtonEventArgs args)
         {
             if (!DraggableGraph) { return; }
             var ellipse = (UIElement)sender;
@@ -198,7 +198,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
                 return newCenterPosition;
             }
         }
-        private void mouseMove(object sender, MouseEventArgs args)
+        private void Ellipse_PreviewMouseMove(object sender, MouseEventArgs args)
         {
             if (!DraggableGraph) { return; }
             if (dragStart.HasValue && args.LeftButton == MouseButtonState.Pressed)
@@ -227,7 +227,7 @@ namespace WTutor1D.PresentationLayer.GraphLib.Charts
             args.Handled = true;
         }
 
-        private void mouseUp(object sender, MouseButtonEventArgs args)
+        private void Ellipse_PreviewMouseUp(object sender, MouseButtonEventArgs args)
         {
             if (!DraggableGraph) { return; }
             var ellipse = (UIElement)sender;
